@@ -1,6 +1,5 @@
 using Dapper;
 using MediationPortal.RegisterData.Factories;
-using MediationPortal.Services.Interfaces.AutoScore;
 using NPOI.HSSF.Util;
 using NPOI.SS.Formula.Functions;
 using Reporting.Repositories;

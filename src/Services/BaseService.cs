@@ -1,6 +1,5 @@
 using AutoMapper;
 using MediationPortal.RegisterData;
-using MediationPortal.Services.Helpers;
 using Reporting.Helpers;
 using Reporting.Models;
 using Reporting.Models.Reports;
