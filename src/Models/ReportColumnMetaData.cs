@@ -2,8 +2,8 @@ namespace Reporting.Models
 {
     /// <summary>
     /// One report column as loaded by ReportMetaDataRepository. That query fills ID,
-    /// ReportDefinitionID, ColumnOrderNumber, TypeName, IsVisible, ClassPropertyName and
-    /// TitleToDisplay; the rest keep their defaults.
+    /// ReportDefinitionID, ColumnTitle (as ColumnName), ColumnOrderNumber, TypeName, IsVisible,
+    /// ClassPropertyName and TitleToDisplay; the rest keep their defaults.
     /// </summary>
     public class ReportColumnMetaData
     {
@@ -16,6 +16,7 @@ namespace Reporting.Models
         public string Template { get; set; }
         public bool IsVisible { get; set; }
         public string ColumnTitle { get; set; } // This is the name that will be stored inside the datacolumn of the datatable
+        public string ColumnName { get => ColumnTitle; set => ColumnTitle = value; }
         /// <summary>
         /// Both the column name looked up in the procedure's results and the key in each row
         /// dictionary.
