@@ -1,10 +1,11 @@
 using Reporting.Models;
+using Reporting.Services;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 // Usage: dotnet run --project example -- REPORT_ID [@Filter=value ...]
-// Runs the report with the filters and prints it.
+// Shows the reports menu, runs the report with the filters and prints it.
 var reportDefinitionId = int.Parse(args[0]);
 var userFilters = new Dictionary<string, object>();
 foreach (var argument in args.Skip(1))
@@ -13,8 +14,13 @@ foreach (var argument in args.Skip(1))
     userFilters[parts[0]] = parts.Length > 1 ? parts[1] : "";
 }
 
+Console.WriteLine("Reports menu:");
+foreach (var entry in new ReportManagementService().GetReportsForMenu())
+    Console.WriteLine($"  {entry.ReportDefinitionID}  {entry.ReportDefinitionName}  (parent {entry.ReportParentId})");
+
 var report = new ReportBase(reportDefinitionId, userFilters);
 var content = report.GetReportData();
+Console.WriteLine();
 Console.WriteLine(report.ReportDefinitionProperties.ReportDefinitionName);
 Console.WriteLine(string.Join("\t", content.ReportHeaders.Select(h => h.GetType().GetProperty("Title").GetValue(h))));
 foreach (var row in content.ReportRows)

@@ -4,6 +4,7 @@ using Reporting.Helpers;
 using Reporting.Models;
 using Reporting.Models.Reports;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Reporting.Services
 {
@@ -140,7 +141,19 @@ namespace Reporting.Services
 
         private List<ReportDefinitionViewModel> LoadReportsForMenu()
         {
-            List<ReportDefinitionViewModel> reports = null;
+            List<ReportDefinitionViewModel> reports = db.tbl_ReportDefinition.AsEnumerable().Select(r => new ReportDefinitionViewModel
+            {
+                ReportDefinitionID = r.ReportDefinitionID,
+                ReferenceNumber = r.ReferenceNumber,
+                ReportName = r.ReportName,
+                ReportCategoryID = r.ReportCategoryID,
+                PurposeDesc = r.PurposeDesc,
+                ReportTypeID = r.ReportTypeID,
+                StoredProcedureName = r.StoredProcedureName,
+                ReportTableName = r.ReportTableName,
+                ReportParentId = r.ReportCategoryID.ToString(),
+                ReportDefinitionName = r.ReferenceNumber + "_" + r.ReportName
+            }).ToList();
 
             return reports;
         }
