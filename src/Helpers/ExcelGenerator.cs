@@ -34,9 +34,9 @@ namespace Reporting.Helpers {
             headerStyle.Boldweight = (Int16)NPOI.SS.UserModel.FontBoldWeight.Bold;
             foreach (object header in ReportHeaders) {
                 ICell headerCell = headerRow.CreateCell(columnindex++);
-                // Each header object must expose a public property named exactly "text"
+                // Each header object must expose a public property named exactly "Title"
                 // (case-sensitive), whose value must not be null.
-                var headerText = header.GetType().GetProperty("text").GetValue(header, null).ToString();
+                var headerText = header.GetType().GetProperty("Title").GetValue(header, null).ToString();
                 headerCell.SetCellValue(headerText);
                 // A new cell style is created for each header cell, and all of them share the one
                 // bold font.
