@@ -36,6 +36,12 @@ namespace Reporting.Tests
             Assert.Equal(new[] { "Case", "Opened", "Fee", "Mediator", "Closed" }, report.ReportDataTable.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName));
             Assert.Equal(new[] { typeof(string), typeof(DateTime), typeof(decimal), typeof(string), typeof(DateTime) },
                 report.ReportDataTable.Columns.Cast<System.Data.DataColumn>().Select(c => c.DataType));
+
+            // A column that is not visible is left out of the headers as it is of the rows.
+            report.ReportColumnsMetaData.Single(c => c.ClassPropertyName == "OpenedOn").IsVisible = false;
+            content = report.GetReportData();
+            Assert.Equal(new[] { "CaseReference", "Fee", "Mediator", "ClosedOn" }, content.ReportHeaders.Select(h => (string)h.GetType().GetProperty("Key").GetValue(h)));
+            Assert.Equal(new[] { "CaseReference", "Fee", "Mediator" }, content.ReportRows[1].Keys);
         }
 
         [Fact]

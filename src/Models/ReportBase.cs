@@ -154,11 +154,14 @@ namespace Reporting.Models
                 ReportRows = new List<Dictionary<string, object>>()
             };
 
-            // Headers cover every column definition in ColumnOrderNumber order. Key is the name
-            // used in every row dictionary.
+            // Headers cover the visible column definitions in ColumnOrderNumber order, the columns
+            // each row holds. Key is the name used in every row dictionary.
             foreach (var reportColumn in ReportColumnsMetaData)
             {
-                ReportContent.ReportHeaders.Add(new { Title = reportColumn.TitleToDisplay, Key = reportColumn.ClassPropertyName });
+                if (reportColumn.IsVisible)
+                {
+                    ReportContent.ReportHeaders.Add(new { Title = reportColumn.TitleToDisplay, Key = reportColumn.ClassPropertyName });
+                }
             }
 
             List<string> notMappedHeaders = new List<string>();
