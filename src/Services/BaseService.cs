@@ -16,6 +16,7 @@ namespace Reporting.Services
     {
         // one time mapping inits across all services
         static bool initialized;
+        static readonly object initLock = new object();
         /// <summary>
         /// Mapper.Initialize replaces the whole static AutoMapper configuration, so every mapping
         /// the services use must be declared inside this one call.
@@ -105,11 +106,15 @@ namespace Reporting.Services
 
         public BaseService() //allow no-arg ctor
         {
-            // Whichever constructor runs first sets up the mappings; later instances skip it.
-            if (!initialized)
+            // Whichever constructor runs first sets up the mappings; later instances wait for it
+            // and then skip it.
+            lock (initLock)
             {
-                initialized = true;
-                Init();
+                if (!initialized)
+                {
+                    initialized = true;
+                    Init();
+                }
             }
         }
 
@@ -118,10 +123,13 @@ namespace Reporting.Services
             this.db = db;
             this.dbLoggable = dbLoggable;
 
-            if (!initialized)
+            lock (initLock)
             {
-                initialized = true;
-                Init();
+                if (!initialized)
+                {
+                    initialized = true;
+                    Init();
+                }
             }
         }
 
