@@ -28,11 +28,11 @@ namespace Reporting.Tests
             Assert.Equal(new[] { "FromDate", "Mediator" }, report.StoredProcedureParametersWithValues.ParameterNames);
             Assert.Equal(new[] { "Case|CaseReference", "Opened|OpenedOn", "Fee|Fee", "Mediator|Mediator", "Closed|ClosedOn" },
                 content.ReportHeaders.Select(h => h.GetType().GetProperty("Title").GetValue(h) + "|" + h.GetType().GetProperty("Key").GetValue(h)));
-            // The NULL fee becomes an empty string; ClosedOn, which the procedure does not return, is left out.
+            // The NULL fee becomes an empty string, and so does ClosedOn, which the procedure does not return.
             Assert.Equal(2, content.ReportRows.Count);
-            Assert.Equal(new object[] { "C-002", new DateTime(2026, 3, 2), "", "Bob Green" }, content.ReportRows[0].Values);
-            Assert.Equal(new object[] { "C-003", new DateTime(2026, 6, 20), 400.50m, "Alice Brown" }, content.ReportRows[1].Values);
-            Assert.Equal(new[] { "CaseReference", "OpenedOn", "Fee", "Mediator" }, content.ReportRows[1].Keys);
+            Assert.Equal(new object[] { "C-002", new DateTime(2026, 3, 2), "", "Bob Green", "" }, content.ReportRows[0].Values);
+            Assert.Equal(new object[] { "C-003", new DateTime(2026, 6, 20), 400.50m, "Alice Brown", "" }, content.ReportRows[1].Values);
+            Assert.Equal(new[] { "CaseReference", "OpenedOn", "Fee", "Mediator", "ClosedOn" }, content.ReportRows[1].Keys);
             Assert.Equal(new[] { "Case", "Opened", "Fee", "Mediator", "Closed" }, report.ReportDataTable.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName));
             Assert.Equal(new[] { typeof(string), typeof(DateTime), typeof(decimal), typeof(string), typeof(DateTime) },
                 report.ReportDataTable.Columns.Cast<System.Data.DataColumn>().Select(c => c.DataType));
@@ -41,7 +41,7 @@ namespace Reporting.Tests
             report.ReportColumnsMetaData.Single(c => c.ClassPropertyName == "OpenedOn").IsVisible = false;
             content = report.GetReportData();
             Assert.Equal(new[] { "CaseReference", "Fee", "Mediator", "ClosedOn" }, content.ReportHeaders.Select(h => (string)h.GetType().GetProperty("Key").GetValue(h)));
-            Assert.Equal(new[] { "CaseReference", "Fee", "Mediator" }, content.ReportRows[1].Keys);
+            Assert.Equal(new[] { "CaseReference", "Fee", "Mediator", "ClosedOn" }, content.ReportRows[1].Keys);
         }
 
         [Fact]

@@ -184,7 +184,7 @@ namespace Reporting.Models
                             int ordinalId;
                             // When GetOrdinal throws because the procedure did not return that
                             // column, nothing is cached. The lookup is retried on every row and
-                            // the key is missing from every row.
+                            // the key gets an empty string in every row.
                             if (headerOrdinals.ContainsKey(reportColumnMetadata.ClassPropertyName))
                             {
                                 ordinalId = headerOrdinals[reportColumnMetadata.ClassPropertyName];
@@ -209,7 +209,9 @@ namespace Reporting.Models
                         catch (Exception)
                         {
                             // If two columns share a ClassPropertyName, the second Add throws and
-                            // lands here, and the row keeps the first value.
+                            // lands here, and the row keeps the first value. A column that could not
+                            // be read is kept empty, so the row's cells stay under their headers.
+                            d.TryAdd(reportColumnMetadata.ClassPropertyName, string.Empty);
                             var message = "Column " + reportColumnMetadata.ColumnTitle + " could not be mapped in report def id: " + reportColumnMetadata.ReportDefinitionID.ToString();
                             if (!notMappedHeaders.Contains(message))
                             {
