@@ -1,7 +1,5 @@
 using Dapper;
 using MediationPortal.RegisterData.Factories;
-using NPOI.HSSF.Util;
-using NPOI.SS.Formula.Functions;
 using Reporting.Repositories;
 using System;
 using System.Collections.Generic;
@@ -22,7 +20,7 @@ namespace Reporting.Models
         public DataTable ReportDataTable;
         private readonly IReportsRepository _reportsRepository;
         private readonly IReportMetaDataRepository _reportMetaDataRepository;
-        private readonly IConnectionFactory _connection;
+        private readonly IConnectionFactory _connectionFactory;
 
         public ReportContentClass ReportContent { get; set; }
         public ReportDefinitionViewModel ReportDefinitionProperties { get; set; }
@@ -39,16 +37,16 @@ namespace Reporting.Models
         /// </summary>
         public ReportBase(int reportDefinitionId, Dictionary<string, object> userFilters)
         {
-            _connection = new ConnectionFactory();      // Create a DB connection factory
+            _connectionFactory = new ConnectionFactory();      // Create a DB connection factory
             ReportDefinitionProperties = new ReportDefinitionViewModel(reportDefinitionId);  // Get the report definition properties only
-            _reportsRepository = new ReportsRepository(_connection);
+            _reportsRepository = new ReportsRepository(_connectionFactory);
             _reportMetaDataRepository = new ReportMetaDataRepository();
 
             // Prepare the input parameter @ReportDefinitionID
             // That will pull the Report Definitions etc.
             var parameters = new Dapper.DynamicParameters();
-            // This takes the ID from the placeholder view model, before line 451 replaces it with
-            // the database copy.
+            // This takes the ID from the placeholder view model, before GetReportDefinitionProperties
+            // below replaces it with the database copy.
             parameters.Add("@ReportDefinitionID", ReportDefinitionProperties.ReportDefinitionID);
 
             // Filters must load before the parameters are built, since each user value is matched
@@ -97,12 +95,12 @@ namespace Reporting.Models
                             }
                             else
                             {
-                                parameters.Add(reportDefinitionFilter.StoredProcedureFilterName, (object)filter.Value);  // Can't parse the value as DateTime type so it gets passes as object!
+                                parameters.Add(reportDefinitionFilter.StoredProcedureFilterName, filter.Value);  // Can't parse the value as DateTime type so it gets passed as is!
                             }
                         }
                         else
                         {
-                            parameters.Add(reportDefinitionFilter.StoredProcedureFilterName, (object)filter.Value);
+                            parameters.Add(reportDefinitionFilter.StoredProcedureFilterName, filter.Value);
                         }
                     }
                     else
@@ -131,8 +129,7 @@ namespace Reporting.Models
                     DataColumn column = new DataColumn();
 
                     column.ColumnName = columnMetaData.ColumnTitle;
-                    Type dataType = System.Type.GetType(columnMetaData.TypeName);
-                    column.DataType = dataType;
+                    column.DataType = Type.GetType(columnMetaData.TypeName);
                     table.Columns.Add(column);
                 }
                 catch (Exception)
