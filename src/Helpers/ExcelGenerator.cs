@@ -16,22 +16,21 @@ namespace Reporting.Helpers {
         /// <param name="ReportRows">Report Row Data</param>
         /// <returns>excel file</returns>
         public static byte[] ExportReportToExcelNPOI(List<object> ReportHeaders, List<Dictionary<string,object>> ReportRows) {
-            IWorkbook workbook;
             // HSSF writes the legacy .xls format, which allows at most 65,536 rows per sheet,
             // including the header.
-            workbook = new HSSFWorkbook();
+            IWorkbook workbook = new HSSFWorkbook();
 
-            HSSFSheet excelSheet = (HSSFSheet)workbook.CreateSheet("Data");
+            ISheet excelSheet = workbook.CreateSheet("Data");
 
             int rowindex = 0;
             int columnindex = 0;
 
             IRow headerRow = excelSheet.CreateRow(rowindex++);
 
-            var headerStyle = workbook.CreateFont();
-            headerStyle.FontHeightInPoints = Convert.ToDouble(11);
-            headerStyle.FontName = "Calibri";
-            headerStyle.Boldweight = (Int16)NPOI.SS.UserModel.FontBoldWeight.Bold;
+            var headerFont = workbook.CreateFont();
+            headerFont.FontHeightInPoints = 11;
+            headerFont.FontName = "Calibri";
+            headerFont.Boldweight = (Int16)NPOI.SS.UserModel.FontBoldWeight.Bold;
             foreach (object header in ReportHeaders) {
                 ICell headerCell = headerRow.CreateCell(columnindex++);
                 // Each header object must expose a public property named exactly "Title"
@@ -41,24 +40,24 @@ namespace Reporting.Helpers {
                 // A new cell style is created for each header cell, and all of them share the one
                 // bold font.
                 headerCell.CellStyle = workbook.CreateCellStyle();
-                headerCell.CellStyle.SetFont(headerStyle);
+                headerCell.CellStyle.SetFont(headerFont);
             }
 
             //create rows
             foreach (dynamic row in ReportRows) {
                 int cellid = 0;
 
-                IRow codeRow = excelSheet.CreateRow(rowindex++);
+                IRow dataRow = excelSheet.CreateRow(rowindex++);
 
                 // Each row entry is read as a key/value pair. The cells follow the dictionary's
                 // enumeration order, not the header order, so both must list the columns in the
                 // same order.
-                foreach (object propertyInfo in row) {
+                foreach (object entry in row) {
                     // Every value is written as a string, so numbers and dates end up as text
                     // cells.
-                    var property = Convert.ToString(propertyInfo.GetType().GetProperty("Value").GetValue(propertyInfo, null));
+                    var cellValue = Convert.ToString(entry.GetType().GetProperty("Value").GetValue(entry, null));
 
-                    codeRow.CreateCell(cellid).SetCellValue(property);
+                    dataRow.CreateCell(cellid).SetCellValue(cellValue);
                     cellid++;
                 }
             }
