@@ -141,9 +141,9 @@ namespace Reporting.Services
         {
             // Remove the report menu cache if needed
             if (ClearCacheFirst)
-                CacheManager.ClearCache("ReportsMenu");
+                CacheManager.ClearCache(CacheConstants.CACHEKEY_REPORTS_MENU);
 
-            return CacheManager.GetOrSet("ReportsMenu", () => LoadReportsForMenu());
+            return CacheManager.GetOrSet(CacheConstants.CACHEKEY_REPORTS_MENU, () => LoadReportsForMenu());
         }
 
 
