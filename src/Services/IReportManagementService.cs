@@ -17,8 +17,8 @@ namespace Reporting.Services {
         /// <summary>
         /// Get report filter data for dropdown
         /// </summary>
-        /// <param name="reportID">report id</param>
+        /// <param name="reportDefinitionToReportFilterId">id of the report's link row to the filter</param>
         /// <return>a collection filter</return>
-        List<ReportDropdownModel> GetDropdownFilterValues(int reportID);
+        List<ReportDropdownModel> GetDropdownFilterValues(int reportDefinitionToReportFilterId);
     }
 }

@@ -67,18 +67,16 @@ namespace Reporting.Services
         /// Runs the SQL statement stored on the definition-to-filter link row and returns its rows
         /// as dropdown entries.
         /// </summary>
-        public List<ReportDropdownModel> GetDropdownFilterValues(int RepDefFilterToRepFilterId)
+        public List<ReportDropdownModel> GetDropdownFilterValues(int reportDefinitionToReportFilterId)
         {
             using (var connection = _connectionFactory.GetConnection)
             {
-                List<ReportDropdownModel> reportDropdownValues = new List<ReportDropdownModel>();
                 // When no link row has this ID, the command is null and the next query fails.
-                var command = connection.Query<string>(string.Format("SELECT SpecificSQLStatement FROM tbl_ReportDefinitionToReportFilterId WHERE ID = {0}", RepDefFilterToRepFilterId)).FirstOrDefault();
+                var command = connection.Query<string>(string.Format("SELECT SpecificSQLStatement FROM tbl_ReportDefinitionToReportFilterId WHERE ID = {0}", reportDefinitionToReportFilterId)).FirstOrDefault();
 
                 // The stored statement's result column names must match ReportDropdownModel
                 // property names for Dapper to fill them.
-                reportDropdownValues = connection.Query<ReportDropdownModel>(command).ToList();
-                return reportDropdownValues;
+                return connection.Query<ReportDropdownModel>(command).ToList();
             }
         }
 
